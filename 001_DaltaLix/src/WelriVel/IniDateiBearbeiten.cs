@@ -1,0 +1,193 @@
+using System;
+using System.IO;
+using ValroroDateienFinden;
+using ValroroAlle;
+
+namespace WelriVel
+{
+    public class MehrereWerteAusINI
+    {
+        /// <summary>
+        /// True only when server, user name and password in section [SMTP] each have at least 6
+        /// characters; a missing key reads as "" and fails.
+        /// </summary>
+        public bool SMTPvollstaendigInIni(string Dateiname)
+        {
+            var FuerINIkeineKündigung = new FunktionenFuerIni();
+            string strServername = FuerINIkeineKündigung.INIStringHolen(Dateiname, "SMTP", "ServerName");
+            if (strServername.Length < 6)
+            {
+                return false;
+            }
+            string strUserName = FuerINIkeineKündigung.INIStringHolen(Dateiname, "SMTP", "UserName");
+            if (strUserName.Length < 6)
+            {
+                return false;
+            }
+            string strPassword = FuerINIkeineKündigung.INIStringHolen(Dateiname, "SMTP", "Password");
+            if (strPassword.Length < 6)
+            {
+                return false;
+            }
+
+            return true;
+        }
+    }
+
+    public class IniDateiBearbeiten
+    {
+        /// <summary>
+        /// Same lookup as the file-based version, but on text already in memory; a missing section
+        /// or key gives Vorlage.
+        /// </summary>
+        public string INIStringHolen(string DateiInhalt, string Kapitel, string Schluessel, string Vorlage = "")
+        {
+            string returnValue;
+            bool start = false;
+            StringReader sr;
+
+            sr = new StringReader(DateiInhalt);
+            do
+            {
+                returnValue = sr.ReadLine();
+
+                if (returnValue != null)
+                {
+                    if (start == true)
+                    {
+                        if (returnValue.Length > 1)
+                        {
+                            if (returnValue.Substring(0, 1) == "[")
+                            {
+                                returnValue = Vorlage;
+                                return returnValue;
+                            }
+                        }
+                    }
+                    if (returnValue == "[" + Kapitel + "]")
+                    {
+                        start = true;
+                    }
+                    if (start == true)
+                    {
+                        if (returnValue.Length > 0 && returnValue.Substring(0, 1) != ("["))
+                        {
+                            // Longer than the key alone, so a line "Key=" with an empty value
+                            // still matches and returns "".
+                            if (returnValue.Length > Schluessel.Length)
+                            {
+                                if (returnValue.Substring(0, Schluessel.Length + 1) == (Schluessel + "="))
+                                {
+                                    string[] arrWort = returnValue.Split('=');
+                                    returnValue = arrWort[1];
+                                    return returnValue;
+                                }
+                            }
+                        }
+                    }
+                }
+            } while (returnValue != null);
+            returnValue = Vorlage;
+            return returnValue;
+        }
+
+        /// <summary>
+        /// Returns the changed INI text instead of writing a file; blank section or key after
+        /// trimming returns the input unchanged.
+        /// </summary>
+        public string INISpeichern(string DateiInhalt, string Kapitel, string Schluessel, string Wert, bool bolKeinProtokollEintrag = false, int intLeerzeichenVorher = 0, bool bolInsFehlerprotokoll = false)
+        {
+            Kapitel = Kapitel.Trim();
+            Schluessel = Schluessel.Trim();
+
+            // The non-short-circuit | evaluates both tests; both operands are plain comparisons,
+            // so the result equals ||.
+            if (Kapitel == "" | Schluessel == "")
+            {
+                return DateiInhalt;
+            }
+
+
+
+            string strAnfang = "";
+            string strEnde = "";
+            string strMitte = "";
+
+            string strSuchString1 = "[" + Kapitel + "]";
+            string strNeueZeile = Schluessel + "=" + Wert;
+
+            bool BinhaltImDateiinhalt = DateiInhalt.Contains(strSuchString1);
+            if (BinhaltImDateiinhalt == false)
+            {
+                // A missing section is appended after an empty line with its key.
+                DateiInhalt = DateiInhalt + System.Environment.NewLine;
+                DateiInhalt = DateiInhalt + strSuchString1 + System.Environment.NewLine;
+                DateiInhalt = DateiInhalt + strNeueZeile + System.Environment.NewLine;
+                return DateiInhalt;
+            }
+            else
+            {
+                // Kapitel ist in der Datei enthalten
+
+                // Nur in den Kapitel das Schlüssel-Paar suchen
+                int intPosition = DateiInhalt.IndexOf(strSuchString1, 0);
+                strAnfang = DateiInhalt.Substring(0, intPosition);
+                int intPositionEnde = DateiInhalt.IndexOf("[", intPosition + 3);
+                if (intPositionEnde > 0)
+                {
+                    strEnde = DateiInhalt.Substring(intPositionEnde);
+                    strMitte = DateiInhalt.Substring(intPosition, intPositionEnde - intPosition - 1);
+                }
+                else
+                {
+                    // Unlike the file version, the last section keeps its final character.
+                    strMitte = DateiInhalt.Substring(intPosition, DateiInhalt.Length - intPosition);
+                }
+
+                // Prüfen, ob die Zeile in der Datei schon enthalten ist, wenn NICHT, wird sie angefügt
+                string[] arrWort = strMitte.Split('\n');
+                string strZeile = Schluessel + "=";
+                string strZeileKomplett = "";
+                // The last piece after the split is skipped, so a key on the section's final line
+                // without a trailing break is not found and gets appended again.
+                int intMitteLaenge = arrWort.Length - 1;
+                for (int intI = 0; intI < intMitteLaenge; intI++)
+                {
+                    // IndexOf also matches the key inside a longer name, so "Port=" is found in
+                    // "SmtpPort=".
+                    if (arrWort[intI].IndexOf(strZeile) != -1)
+                    {
+                        strZeileKomplett = arrWort[intI];
+                        var NachDemIstKeineNummerTexte = new Texte();
+                        // Extracts the text right of "=" to compare with Wert; equal values return
+                        // the input unchanged.
+                        string strOnlyNummer = NachDemIstKeineNummerTexte.Nummerisolieren(strZeileKomplett, "rechts", "=", false);
+                        strOnlyNummer = strOnlyNummer.Replace("\r", "");
+                        if (strOnlyNummer == Wert)
+                        {
+                            // kein Rueckschreiben noetig, Wert bereits drin
+                            return DateiInhalt;
+                        }
+
+                        string strNeuerInhalt = Schluessel + "=" + Wert + System.Environment.NewLine;
+                        strZeileKomplett = strZeileKomplett.Replace("\r", "");
+                        strMitte = strMitte.Replace(strZeileKomplett, strNeuerInhalt);
+                        // Collapses the blank line created because the replacement brings its own
+                        // line break next to the old one.
+                        strMitte = strMitte.Replace("\r\n\r\n", "\r\n");
+                        string strNeueDatei = (strAnfang + strMitte + strEnde);
+                        return strNeueDatei;
+                    }
+                }
+                // Noch nicht in der der Datei enthalten, wird am Ende des Kapitels hinzugefuegt
+                string strEineZeile2 = (Schluessel + "=" + Wert) + System.Environment.NewLine;
+                strMitte = strMitte + System.Environment.NewLine + strEineZeile2;
+                // Removes doubled breaks caused by adding a break before the new line.
+                strMitte = strMitte.Replace("\r\r", "\r");
+                strMitte = strMitte.Replace("\r\n\r\n", "\r\n");
+                string strNeueDatei2 = strAnfang + strMitte + strEnde;
+                return strNeueDatei2;
+            }
+        }
+    }
+}
