@@ -706,7 +706,7 @@ namespace PersonenSuchen
             Properties.Settings.Default.SQLServerVerwenden = IstChecked;
             Properties.Settings.Default.Save();
 
-            if (chkAccess.Checked)
+            if (IstChecked && chkAccess.Checked)
             {
                 // Reloading the fields from the settings fires their TextChanged handlers, which
                 // save the same values back.
