@@ -340,7 +340,7 @@ namespace PersonenSuchen
                 }
                 else
                 {
-                    connectionstring1 = @"Server=" + txtSQLServer.Text + ";Database=Kontakt;User Id=YOUR_SQL_USER;Password=YOUR_SQL_PASSWORD";
+                    connectionstring1 = @"Server=" + txtSQLServer.Text + ";Database=Kontakt;User Id=" + txtSQLBenutzer.Text + ";Password=" + txtSQLPasswort.Text;
                 }
             }
 
