@@ -4,6 +4,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Net;
 using System.Windows.Forms;
 using System.Data.OleDb;            //... für Access-Datenbank
 using System.Data.SqlClient;        //... für SQL-Server
@@ -390,19 +391,7 @@ namespace PersonenSuchen
                 Parameterwerte.Add("%" + Ort + "%");
             }
 
-            lvwListe.View = View.Details;
-            lvwListe.Clear();
-            // ListView.Clear removes the columns as well as the items, so after the line above
-            // this test always passes. The five columns are added again on every search.
-            if (lvwListe.Columns.Count < 3)
-            {
-                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "ID", 0, HorizontalAlignment.Center);
-                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "Name", 25, HorizontalAlignment.Left);
-                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "Adresse", 35, HorizontalAlignment.Left);
-                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "Telefon", 20, HorizontalAlignment.Left);
-                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "EMail", 20, HorizontalAlignment.Left);
-            }
-            lvwListe.FullRowSelect = true;
+            ListeVorbereiten();
 
             if (Datenbank)
             {
@@ -582,6 +571,24 @@ namespace PersonenSuchen
 
             // ... Cursor starten (z.B. bei vielen Einträgen wieder zurücksetzen
             this.Cursor = Cursors.Default;
+        }
+
+        // ... Liste leeren und die fünf Spalten anlegen; für die Datenbanken und das Postfach
+        private void ListeVorbereiten()
+        {
+            lvwListe.View = View.Details;
+            lvwListe.Clear();
+            // ListView.Clear removes the columns as well as the items, so after the line above
+            // this test always passes. The five columns are added again on every search.
+            if (lvwListe.Columns.Count < 3)
+            {
+                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "ID", 0, HorizontalAlignment.Center);
+                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "Name", 25, HorizontalAlignment.Left);
+                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "Adresse", 35, HorizontalAlignment.Left);
+                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "Telefon", 20, HorizontalAlignment.Left);
+                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "EMail", 20, HorizontalAlignment.Left);
+            }
+            lvwListe.FullRowSelect = true;
         }
 
         private void lvwListe_DoubleClick(object sender, EventArgs e)
@@ -986,7 +993,13 @@ namespace PersonenSuchen
 
         private bool SchickeSucheInsPostfach()
         {
-            return true;
+            // ... die Suchanfrage als INI-Text in eine Datei schreiben und ins Postfach laden
+            WelriVel.IniDateiBearbeiten Anfrage = new WelriVel.IniDateiBearbeiten();
+            string Inhalt = Anfrage.INISpeichern("", "Suche", "Text", txtSuchText.Text);
+            string Dateiname = Path.Combine(Path.GetTempPath(), "Suche.ini");
+            neueDatei.TextDateiSchreiben(Dateiname, Inhalt);
+
+            return ErreichePostfach.DateiInsPostfachLaden(txtPostfach.Text, Dateiname, false, 0, false, "ftp.belbedex.example");
         }
 
         /// <summary>
@@ -1017,18 +1030,77 @@ namespace PersonenSuchen
             return gefunden;
         }
 
+        /// <summary>
+        /// Fetches Antwort.ini from the mailbox and deletes it there; "" while there is none.
+        /// </summary>
         private string AusDemPostfachHolen()
         {
-            return "";
+            string Ort = "ftp://ftp.belbedex.example/Postfach/" + txtPostfach.Text + "/Antwort.ini";
+            NetworkCredential Anmeldung = new NetworkCredential("<FTP_USER>", "<FTP_PASSWORD>");
+            string Antwort = "";
+            try
+            {
+                FtpWebRequest holen = (FtpWebRequest)WebRequest.Create(Ort);
+                holen.Credentials = Anmeldung;
+                holen.Method = WebRequestMethods.Ftp.DownloadFile;
+                using (WebResponse response = holen.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.GetEncoding(1252)))
+                {
+                    Antwort = reader.ReadToEnd();
+                }
+
+                // ... die abgeholte Antwort im Postfach löschen
+                FtpWebRequest loeschen = (FtpWebRequest)WebRequest.Create(Ort);
+                loeschen.Credentials = Anmeldung;
+                loeschen.Method = WebRequestMethods.Ftp.DeleteFile;
+                loeschen.GetResponse().Close();
+            }
+            catch (WebException)
+            {
+            }
+            return Antwort;
         }
 
+        /// <summary>
+        /// The answer is INI text: [Antwort] with Anzahl, then one section [1] to [Anzahl] per
+        /// person. The list gets the same columns as the database search.
+        /// </summary>
         private void PostfachAntwortAuswerten(string GanzeAntwort)
         {
+            WelriVel.IniDateiBearbeiten Antwort = new WelriVel.IniDateiBearbeiten();
+            int Anzahl = int.Parse(Antwort.INIStringHolen(GanzeAntwort, "Antwort", "Anzahl", "0"));
+
+            ListeVorbereiten();
+            for (int i = 1; i <= Anzahl; i++)
+            {
+                string Kapitel = i.ToString();
+                ListViewItem neu = new ListViewItem(Antwort.INIStringHolen(GanzeAntwort, Kapitel, "ID"));
+                neu.SubItems.Add(Antwort.INIStringHolen(GanzeAntwort, Kapitel, "Namen"));
+                neu.SubItems.Add(Antwort.INIStringHolen(GanzeAntwort, Kapitel, "Adresse"));
+                neu.SubItems.Add(Antwort.INIStringHolen(GanzeAntwort, Kapitel, "Telefon"));
+                neu.SubItems.Add(Antwort.INIStringHolen(GanzeAntwort, Kapitel, "EMail"));
+                lvwListe.Items.Add(neu);
+            }
+
+            // ... wenn genau 1 Eintrag gefunden wird, wird dieser aktiviert
+            if (lvwListe.Items.Count == 1) lvwListe.Items[0].Selected = true;
         }
 
+        // ... zeigt den Text für die angegebenen Sekunden in lblMeldungen
         private void StatusAusgabe(string Text, short Sekunden)
         {
+            lblMeldungen.Text = Text;
+            lblMeldungen.Visible = true;
 
+            Timer Anzeigedauer = new Timer();
+            Anzeigedauer.Interval = Sekunden * 1000;
+            Anzeigedauer.Tick += (sender, e) =>
+            {
+                Anzeigedauer.Dispose();
+                // ... eine neuere Meldung bleibt stehen
+                if (lblMeldungen.Text == Text) lblMeldungen.Visible = false;
+            };
+            Anzeigedauer.Start();
         }
 
         /// <summary>

@@ -9,7 +9,8 @@ namespace BradaVan
     internal class Verbindung
     {
         /// <summary>
-        /// Lists the customer mailbox folder on the FTP server to see whether it exists.
+        /// Lists the customer mailbox folder on the FTP server to see whether it exists, then
+        /// uploads strDateiname into it under its own file name; true once the upload worked.
         /// </summary>
         public bool DateiInsPostfachLaden(string strNummer, string strDateiname = "", bool bolAnlegenWennNichtExistiert = false, int hConnection = 0, bool bolKeineMeldungAusgeben = false, string strFTPServer = "ftp.postfach.example")
         {
@@ -73,7 +74,26 @@ namespace BradaVan
             {
                 return false;
             }
-            return false;
+
+            // ... die Datei unter ihrem eigenen Namen ins Postfach laden
+            try
+            {
+                var upload = (FtpWebRequest)WebRequest.Create(FTPPostfachOrt + Path.GetFileName(strDateiname));
+                upload.Credentials = new NetworkCredential(strUsername, strPasswort);
+                upload.Method = WebRequestMethods.Ftp.UploadFile;
+                upload.Timeout = 30000;
+                byte[] Inhalt = File.ReadAllBytes(strDateiname);
+                using (Stream ziel = upload.GetRequestStream())
+                {
+                    ziel.Write(Inhalt, 0, Inhalt.Length);
+                }
+                upload.GetResponse().Close();
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>
