@@ -100,8 +100,7 @@ namespace WelriVel
             if (bolDateiExistiert == false)
             {
                 DateTime JetztIni = DateTime.Now;
-                // In this format string "MM" is the month, not minutes.
-                string strAnfangswert = ";Diese Datei wurde am " + JetztIni.ToString("D") + " um " + JetztIni.ToString("HH:MM:ss") + " Uhr automatisch erstellt." + System.Environment.NewLine;
+                string strAnfangswert = ";Diese Datei wurde am " + JetztIni.ToString("D") + " um " + JetztIni.ToString("HH:mm:ss") + " Uhr automatisch erstellt." + System.Environment.NewLine;
                 var Fehlerprotokoll = new Dateien();
                 Fehlerprotokoll.TextDateiSchreiben(Dateiname, strAnfangswert);
             }
@@ -132,19 +131,19 @@ namespace WelriVel
                 if (intPositionEnde > 0)
                 {
                     strEnde = strDateiInhalt.Substring(intPositionEnde);
-                    // The character just before the next "[" is dropped from the section text, and
-                    // the rewrite appends a new line break per line.
-                    strMitte = strDateiInhalt.Substring(intPosition, intPositionEnde - intPosition - 1);
+                    // The section text keeps its last line break; the rewrite appends a new line
+                    // break per line.
+                    strMitte = strDateiInhalt.Substring(intPosition, intPositionEnde - intPosition);
                 }
                 else
                 {
-                    strMitte = strDateiInhalt.Substring(intPosition, strDateiInhalt.Length - intPosition - 1);
+                    strMitte = strDateiInhalt.Substring(intPosition, strDateiInhalt.Length - intPosition);
                 }
 
                 // Prüfen, ob die Zeile in der Datei schon enthalten ist, wenn NICHT, wird sie angefügt
-                int intPosZeileImGanzen = strMitte.IndexOf(Zeile + "=", 0);
-                // A match at offset 0 would be the header itself, so > 0 only counts keys inside
-                // the section.
+                // The key is searched at the start of a line, so "Port=" is not found in
+                // "SmtpPort="; the header line is never a match.
+                int intPosZeileImGanzen = strMitte.IndexOf("\n" + Zeile + "=", 0);
                 if (intPosZeileImGanzen > 0)
                 {
                     bool bolZeileGeaendert = false;

@@ -136,11 +136,10 @@ namespace WelriVel
                 if (intPositionEnde > 0)
                 {
                     strEnde = DateiInhalt.Substring(intPositionEnde);
-                    strMitte = DateiInhalt.Substring(intPosition, intPositionEnde - intPosition - 1);
+                    strMitte = DateiInhalt.Substring(intPosition, intPositionEnde - intPosition);
                 }
                 else
                 {
-                    // Unlike the file version, the last section keeps its final character.
                     strMitte = DateiInhalt.Substring(intPosition, DateiInhalt.Length - intPosition);
                 }
 
@@ -153,9 +152,9 @@ namespace WelriVel
                 int intMitteLaenge = arrWort.Length - 1;
                 for (int intI = 0; intI < intMitteLaenge; intI++)
                 {
-                    // IndexOf also matches the key inside a longer name, so "Port=" is found in
+                    // Only a line that starts with the key matches, so "Port=" is not found in
                     // "SmtpPort=".
-                    if (arrWort[intI].IndexOf(strZeile) != -1)
+                    if (arrWort[intI].StartsWith(strZeile))
                     {
                         strZeileKomplett = arrWort[intI];
                         var NachDemIstKeineNummerTexte = new Texte();
