@@ -1,9 +1,9 @@
 #!/usr/bin/python3
 """Stand-in for the customer mailbox servers (FTP) and for the service that answers in a mailbox.
 
-pyftpdlib serves a folder of its own on 127.0.0.1:21 with Postfach/<Nummer>/ for a few mailbox
-numbers, each holding one file so that its listing is not empty. It accepts the two logins that
-BradaVan.Verbindung sends. When a query file Suche.ini ([Suche] Text=...) arrives in a mailbox,
+pyftpdlib on 127.0.0.1:21 accepts the two logins that BradaVan.Verbindung sends. Each login has
+a folder of its own, as each server is another machine, with Postfach/<Nummer>/ for its mailbox
+numbers, each holding one file so that its listing is not empty. When a query file Suche.ini ([Suche] Text=...) arrives in a mailbox,
 it searches the sample rows (kontakt_db.py) for the text in Namen, Adresse, Telefon or EMail,
 regardless of case, puts the answer Antwort.ini ([Antwort] Anzahl=N, then [1] to [N]) into that
 mailbox and deletes the query.
@@ -18,7 +18,9 @@ from pyftpdlib.servers import FTPServer
 
 from kontakt_db import datenbank_anlegen
 
-POSTFAECHER = ["1234-5678", "2468-1357", "1007-0045"]
+# Anmeldung, Passwort und Postfächer des ersten und des zweiten Servers
+SERVER = [("<FTP_USER>", "<FTP_PASSWORD>", ["1234-5678", "2468-1357"]),
+          ("<FTP_USER_2>", "<FTP_PASSWORD_2>", ["1007-0045"])]
 ZEICHENSATZ = "cp1252"
 DB = datenbank_anlegen()
 
@@ -50,14 +52,14 @@ class Postfach(FTPHandler):
 
 
 def main():
-    wurzel = tempfile.mkdtemp(prefix="postfach-")
-    for nummer in POSTFAECHER:
-        os.makedirs(os.path.join(wurzel, "Postfach", nummer))
-        with open(os.path.join(wurzel, "Postfach", nummer, "Postfach.txt"), "w") as f:
-            f.write("Postfach %s\n" % nummer)
     anmeldungen = DummyAuthorizer()
-    anmeldungen.add_user("<FTP_USER>", "<FTP_PASSWORD>", wurzel, perm="elradfmw")
-    anmeldungen.add_user("<FTP_USER_2>", "<FTP_PASSWORD_2>", wurzel, perm="elradfmw")
+    for benutzer, passwort, postfaecher in SERVER:
+        wurzel = tempfile.mkdtemp(prefix="postfach-")
+        for nummer in postfaecher:
+            os.makedirs(os.path.join(wurzel, "Postfach", nummer))
+            with open(os.path.join(wurzel, "Postfach", nummer, "Postfach.txt"), "w") as f:
+                f.write("Postfach %s\n" % nummer)
+        anmeldungen.add_user(benutzer, passwort, wurzel, perm="elradfmw")
     Postfach.authorizer = anmeldungen
     FTPServer(("127.0.0.1", 21), Postfach).serve_forever()
 

@@ -1032,11 +1032,19 @@ namespace PersonenSuchen
 
         /// <summary>
         /// Fetches Antwort.ini from the mailbox and deletes it there; "" while there is none.
+        /// The server and login follow the same rule as BradaVan.Verbindung.
         /// </summary>
         private string AusDemPostfachHolen()
         {
-            string Ort = "ftp://ftp.belbedex.example/Postfach/" + txtPostfach.Text + "/Antwort.ini";
+            string Server = "ftp.belbedex.example";
             NetworkCredential Anmeldung = new NetworkCredential("<FTP_USER>", "<FTP_PASSWORD>");
+            // ... diese drei Kundennummern liegen auf dem zweiten Server
+            if (txtPostfach.Text == "1007-0045" || txtPostfach.Text == "0506-0001" || txtPostfach.Text == "1512-2103")
+            {
+                Server = "ftp2.postfach.example";
+                Anmeldung = new NetworkCredential("<FTP_USER_2>", "<FTP_PASSWORD_2>");
+            }
+            string Ort = "ftp://" + Server + "/Postfach/" + txtPostfach.Text + "/Antwort.ini";
             string Antwort = "";
             try
             {

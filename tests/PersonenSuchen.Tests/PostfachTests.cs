@@ -48,11 +48,14 @@ namespace PersonenSuchen.Tests
             Assert.Equal(Color.IndianRed, Postfach.BackColor);
         }
 
-        [Fact]
-        public void SucheUeberDasPostfachFuelltDieListe()
+        // 1007-0045 liegt auf dem zweiten Server: die Antwort wird dort abgeholt, wo die Anfrage hinging
+        [Theory]
+        [InlineData("1234-5678")]
+        [InlineData("1007-0045")]
+        public void SucheUeberDasPostfachFuelltDieListe(string Nummer)
         {
             Settings.Default.PostfachVerwenden = true;
-            Settings.Default.Postfach = "1234-5678";
+            Settings.Default.Postfach = Nummer;
             Settings.Default.Save();
             Starten();
             TextBox Suchtext = Element<TextBox>("txtSuchText");
