@@ -3,10 +3,10 @@
 
 pyftpdlib on 127.0.0.1:21 accepts the two logins that BradaVan.Verbindung sends. Each login has
 a folder of its own, as each server is another machine, with Postfach/<Nummer>/ for its mailbox
-numbers, each holding one file so that its listing is not empty. When a query file Suche.ini ([Suche] Text=...) arrives in a mailbox,
-it searches the sample rows (kontakt_db.py) for the text in Namen, Adresse, Telefon or EMail,
-regardless of case, puts the answer Antwort.ini ([Antwort] Anzahl=N, then [1] to [N]) into that
-mailbox and deletes the query.
+numbers, each holding one file so that its listing is not empty. When a query file Suche.ini
+([Suche] Text=...) arrives in a mailbox, it searches the sample rows (kontakt_db.py) for the text
+in Namen, Adresse, Telefon or EMail, regardless of case, puts the answer Antwort.ini ([Antwort]
+Anzahl=N, then [1] to [N]) into that mailbox and deletes the query.
 """
 import configparser
 import os
