@@ -43,7 +43,8 @@ namespace PersonenSuchen.Tests
         [Fact]
         public void INISpeichernAendertUndErgaenztSchluesselInDerDatei()
         {
-            File.WriteAllText(Datei, "[A]\nK=1\nSmtpPort=587\n[B]\nX=9\n");
+            // ... eine Leerzeile und "XK=1", das auf "K=1" endet, bleiben beim Umschreiben erhalten
+            File.WriteAllText(Datei, "[A]\nK=1\n\nSmtpPort=587\nXK=1\n[B]\nX=9\n");
 
             Ini.INISpeichern(Datei, "A", "K", "2");
             Ini.INISpeichern(Datei, "A", "L", "Köln");
@@ -54,6 +55,7 @@ namespace PersonenSuchen.Tests
             Assert.Equal("Köln", Ini.INIStringHolen(Datei, "A", "L"));
             Assert.Equal("25", Ini.INIStringHolen(Datei, "A", "Port"));
             Assert.Equal("587", Ini.INIStringHolen(Datei, "A", "SmtpPort"));
+            Assert.Equal("1", Ini.INIStringHolen(Datei, "A", "XK"));
             Assert.Equal("9", Ini.INIStringHolen(Datei, "B", "X"));
             Assert.Equal("3", Ini.INIStringHolen(Datei, "C", "Y"));
             Assert.Equal(1, File.ReadAllLines(Datei).Count(z => z == "[A]"));
@@ -72,10 +74,11 @@ namespace PersonenSuchen.Tests
         [Fact]
         public void INIStringHolenAusDemText()
         {
-            string Text = "[A]\nK=1\nLeer=\n[B]\nL=2\n";
+            string Text = "[A]\nK=1\nLeer=\nUrl=a?b=c\n[B]\nL=2\n";
 
             Assert.Equal("1", IniText.INIStringHolen(Text, "A", "K"));
             Assert.Equal("", IniText.INIStringHolen(Text, "A", "Leer", "v"));
+            Assert.Equal("a?b=c", IniText.INIStringHolen(Text, "A", "Url"));
             Assert.Equal("v", IniText.INIStringHolen(Text, "A", "L", "v"));
             Assert.Equal("v", IniText.INIStringHolen(Text, "C", "K", "v"));
         }
@@ -98,6 +101,15 @@ namespace PersonenSuchen.Tests
             Assert.Equal("587", IniText.INIStringHolen(Text, "A", "SmtpPort"));
             Assert.Equal("4", IniText.INIStringHolen(Text, "A", "M"));
             Assert.Equal("9", IniText.INIStringHolen(Text, "B", "X"));
+
+            // ... "SmtpPort=25" bleibt, wenn "Port=25" geändert wird
+            Text = IniText.INISpeichern("[A]\nSmtpPort=25\nPort=25\n", "A", "Port", "26");
+            Assert.Equal("25", IniText.INIStringHolen(Text, "A", "SmtpPort"));
+            Assert.Equal("26", IniText.INIStringHolen(Text, "A", "Port"));
+
+            // ... der Schlüssel in der letzten Zeile ohne Zeilenumbruch wird gefunden
+            Text = IniText.INISpeichern("[A]\nK=1", "A", "K", "2");
+            Assert.Equal("2", IniText.INIStringHolen(Text, "A", "K"));
         }
     }
 }

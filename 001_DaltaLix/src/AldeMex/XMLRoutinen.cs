@@ -47,9 +47,9 @@ namespace AldeMex
             {
                 return "";
             }
-            // Starts past "<tag>" plus one character, so the closing name must come later than the
-            // opening tag.
-            intPositionAltBis = strGanzerText.IndexOf(strTagName + ">", intPositionAtVon + strTagName.Length + 3);
+            // Starts right after "<tag>", so the closing name must come later than the opening
+            // tag; an opening tag at the very end finds nothing.
+            intPositionAltBis = strGanzerText.IndexOf(strTagName + ">", intPositionAtVon + strTagName.Length + 2);
             if (intPositionAltBis != -1)
             {
                 if (bolOhneAbschlussKlammer)

@@ -56,13 +56,15 @@ namespace BradaVan
 
             try
             {
-                FtpWebResponse response2 = (FtpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response2.GetResponseStream());
-                string strFirstDateiname = (reader.ReadLine());
-                if (strFirstDateiname != null)
+                using (FtpWebResponse response2 = (FtpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response2.GetResponseStream()))
                 {
-                    // Es gibt das Postfach schon
-                    bolPostfachBestehtSchon = true;
+                    string strFirstDateiname = (reader.ReadLine());
+                    if (strFirstDateiname != null)
+                    {
+                        // Es gibt das Postfach schon
+                        bolPostfachBestehtSchon = true;
+                    }
                 }
             }
             catch (Exception)
@@ -167,13 +169,15 @@ namespace BradaVan
 
             try
             {
-                FtpWebResponse response2 = (FtpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response2.GetResponseStream());
-                string strFirstDateiname = (reader.ReadLine());
-                if (strFirstDateiname != null)
+                using (FtpWebResponse response2 = (FtpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response2.GetResponseStream()))
                 {
-                    // Es gibt das Postfach schon
-                    bolPostfachBestehtSchon = true;
+                    string strFirstDateiname = (reader.ReadLine());
+                    if (strFirstDateiname != null)
+                    {
+                        // Es gibt das Postfach schon
+                        bolPostfachBestehtSchon = true;
+                    }
                 }
             }
             catch (Exception)

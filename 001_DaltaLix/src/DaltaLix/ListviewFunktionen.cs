@@ -71,10 +71,10 @@ namespace DaltaLix
                 return false;
             }
             schriftgroesse = lvw1.Font.Size;
-            // Assumes a fixed 16-pixel row height; the first +1 skips the header, so row 2 sits at
-            // Top+48.
+            // Assumes a fixed 16-pixel row height and counts from the first visible row; the +1
+            // skips the header, so row 2 of an unscrolled list sits at Top+48.
             short zeilenHoehe = 16;
-            txt1.Top = lvw1.Top + zeilenHoehe * (markierteZeilenZaehlenTyp.EinzelneZeile + 1);
+            txt1.Top = lvw1.Top + zeilenHoehe * (markierteZeilenZaehlenTyp.EinzelneZeile - lvw1.TopItem.Index + 1);
             int width = lvw1.Columns[1].Width;
             int width2 = lvw1.Columns[2].Width;
             int width3 = lvw1.Columns[3].Width;

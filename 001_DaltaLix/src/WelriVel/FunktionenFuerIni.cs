@@ -69,9 +69,9 @@ namespace WelriVel
                             {
                                 if (aktuelleZeile.Substring(0, Zeile.Length + 1) == (Zeile + "="))
                                 {
-                                    string[] arrWort = aktuelleZeile.Split('=');
-                                    // Only the part after the first "=" and before any second "="
-                                    // is returned; "Url=a=b" yields "a".
+                                    string[] arrWort = aktuelleZeile.Split(new char[] { '=' }, 2);
+                                    // Everything after the first "=" is returned; "Url=a=b" yields
+                                    // "a=b".
                                     returnValue = arrWort[1];
                                     return returnValue;
                                 }
@@ -159,12 +159,12 @@ namespace WelriVel
                         intZeilenIndex = intZeilenIndex + 1;
                         intPosLfAlleZeilen = strMitte.IndexOf(System.Environment.NewLine);
                         int intVonLength2 = System.Environment.NewLine.Length;
-                        if (intPosLfAlleZeilen > 0)
+                        if (intPosLfAlleZeilen >= 0)
                         {
                             strEineZeile = strMitte.Substring(0, intPosLfAlleZeilen + intVonLength2);
-                            // Replace removes every identical line, not just the first, so
-                            // duplicate lines collapse into one.
-                            strMitte = strMitte.Replace(strEineZeile, "");
+                            // Only this first line is taken off; the same text in a later line
+                            // stays.
+                            strMitte = strMitte.Substring(strEineZeile.Length);
 
                             // bereinigen in der Zeilen-Location
                             strEineZeile = strEineZeile.Replace(System.Environment.NewLine, "");

@@ -78,7 +78,7 @@ namespace WelriVel
                             {
                                 if (returnValue.Substring(0, Schluessel.Length + 1) == (Schluessel + "="))
                                 {
-                                    string[] arrWort = returnValue.Split('=');
+                                    string[] arrWort = returnValue.Split(new char[] { '=' }, 2);
                                     returnValue = arrWort[1];
                                     return returnValue;
                                 }
@@ -147,9 +147,9 @@ namespace WelriVel
                 string[] arrWort = strMitte.Split('\n');
                 string strZeile = Schluessel + "=";
                 string strZeileKomplett = "";
-                // The last piece after the split is skipped, so a key on the section's final line
-                // without a trailing break is not found and gets appended again.
-                int intMitteLaenge = arrWort.Length - 1;
+                // The last piece after the split is checked too, so a key on the section's final
+                // line without a trailing break is found.
+                int intMitteLaenge = arrWort.Length;
                 for (int intI = 0; intI < intMitteLaenge; intI++)
                 {
                     // Only a line that starts with the key matches, so "Port=" is not found in
@@ -170,7 +170,9 @@ namespace WelriVel
 
                         string strNeuerInhalt = Schluessel + "=" + Wert + System.Environment.NewLine;
                         strZeileKomplett = strZeileKomplett.Replace("\r", "");
-                        strMitte = strMitte.Replace(strZeileKomplett, strNeuerInhalt);
+                        // Only a line that starts with the old text is replaced, so "SmtpPort=25"
+                        // stays when "Port=25" changes.
+                        strMitte = strMitte.Replace("\n" + strZeileKomplett, "\n" + strNeuerInhalt);
                         // Collapses the blank line created because the replacement brings its own
                         // line break next to the old one.
                         strMitte = strMitte.Replace("\r\n\r\n", "\r\n");
