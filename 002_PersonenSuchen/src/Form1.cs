@@ -395,76 +395,85 @@ namespace PersonenSuchen
 
             if (Datenbank)
             {
-                using (OleDbConnection conn = new OleDbConnection(connectionstring1))
+                try
                 {
-                    conn.Open();
-                    using (OleDbCommand command = new OleDbCommand(SQLStatement, conn))
+                    using (OleDbConnection conn = new OleDbConnection(connectionstring1))
                     {
-                        // OleDb binds parameters by position, not by name, so values must be added
-                        // in the order the placeholders appear in SQLStatement. SqlClient below
-                        // matches them by name.
-                        for (int i = 0; i < Parameterwerte.Count; i++)
+                        conn.Open();
+                        using (OleDbCommand command = new OleDbCommand(SQLStatement, conn))
                         {
-                            command.Parameters.AddWithValue("@p" + i, Parameterwerte[i]);
-                        }
-
-                        using (OleDbDataReader reader = command.ExecuteReader())
-                        {
-                            // ... Alle Datensätze holen
-                            while (reader.Read())
+                            // OleDb binds parameters by position, not by name, so values must be added
+                            // in the order the placeholders appear in SQLStatement. SqlClient below
+                            // matches them by name.
+                            for (int i = 0; i < Parameterwerte.Count; i++)
                             {
-                                // The cast requires ID to be a 32-bit integer column; any other
-                                // type throws InvalidCastException.
-                                Int32 intNummer = (Int32)reader.GetValue(0);
-                                ListViewItem neu = new ListViewItem(intNummer.ToString());
-
-                                // Namen must not be NULL in the Access table, because GetString
-                                // throws on DBNull. The SQL Server branch below checks for it.
-                                string Name = reader.GetString(1);
-                                neu.SubItems.Add(Name);
-
-                                if (reader.IsDBNull(2))
-                                {
-                                    neu.SubItems.Add("");
-                                }
-                                else
-                                {
-                                    string Adresse = reader.GetString(2);
-                                    neu.SubItems.Add(Adresse);
-                                }
-
-                                // The list shows Telefon before EMail, while the query returns
-                                // EMail as field 3 and Telefon as field 4, so field 4 is read
-                                // first. The handlers rely on SubItems[3] being the telephone and
-                                // SubItems[4] the e-mail address.
-                                if (reader.IsDBNull(4))
-                                {
-                                    neu.SubItems.Add("");
-                                }
-                                else
-                                {
-                                    string Telefon = reader.GetString(4);
-                                    neu.SubItems.Add(Telefon);
-                                }
-
-                                if (reader.IsDBNull(3))
-                                {
-                                    neu.SubItems.Add("");
-                                }
-                                else
-                                {
-                                    string EMail = reader.GetString(3);
-                                    neu.SubItems.Add(EMail);
-                                }
-
-                                lvwListe.Items.Add(neu);
+                                command.Parameters.AddWithValue("@p" + i, Parameterwerte[i]);
                             }
 
-                            reader.Close();
-                        }
-                    }
+                            using (OleDbDataReader reader = command.ExecuteReader())
+                            {
+                                // ... Alle Datensätze holen
+                                while (reader.Read())
+                                {
+                                    // The cast requires ID to be a 32-bit integer column; any other
+                                    // type throws InvalidCastException.
+                                    Int32 intNummer = (Int32)reader.GetValue(0);
+                                    ListViewItem neu = new ListViewItem(intNummer.ToString());
 
-                    conn.Close();           // Verbindung wieder schließen
+                                    // Namen must not be NULL in the Access table, because GetString
+                                    // throws on DBNull. The SQL Server branch below checks for it.
+                                    string Name = reader.GetString(1);
+                                    neu.SubItems.Add(Name);
+
+                                    if (reader.IsDBNull(2))
+                                    {
+                                        neu.SubItems.Add("");
+                                    }
+                                    else
+                                    {
+                                        string Adresse = reader.GetString(2);
+                                        neu.SubItems.Add(Adresse);
+                                    }
+
+                                    // The list shows Telefon before EMail, while the query returns
+                                    // EMail as field 3 and Telefon as field 4, so field 4 is read
+                                    // first. The handlers rely on SubItems[3] being the telephone and
+                                    // SubItems[4] the e-mail address.
+                                    if (reader.IsDBNull(4))
+                                    {
+                                        neu.SubItems.Add("");
+                                    }
+                                    else
+                                    {
+                                        string Telefon = reader.GetString(4);
+                                        neu.SubItems.Add(Telefon);
+                                    }
+
+                                    if (reader.IsDBNull(3))
+                                    {
+                                        neu.SubItems.Add("");
+                                    }
+                                    else
+                                    {
+                                        string EMail = reader.GetString(3);
+                                        neu.SubItems.Add(EMail);
+                                    }
+
+                                    lvwListe.Items.Add(neu);
+                                }
+
+                                reader.Close();
+                            }
+                        }
+
+                        conn.Close();           // Verbindung wieder schließen
+                    }
+                }
+                catch
+                {
+                    // ... wenn die Access-Datenbank nicht geöffnet oder gelesen werden kann
+                    this.Cursor = Cursors.Default;
+                    MessageBox.Show("Die Access-Datenbank konnte nicht gelesen werden!", "Keine Verbindung", MessageBoxButtons.OK);
                 }
             }
 
@@ -921,13 +930,16 @@ namespace PersonenSuchen
             if (existiert)
             {
                 // ... als Argument wird noch die Datenbank übergeben
-                Argument = Argument + " " + KontaktDBName;
-                Process neu = new Process();
-                neu.StartInfo.FileName = progName;
-                neu.StartInfo.Arguments = Argument;
-                neu.StartInfo.UseShellExecute = false;
-                neu.StartInfo.RedirectStandardOutput = true;
-                neu.Start();
+                // ... in Anführungszeichen, damit ein Pfad mit Leerzeichen ein Argument bleibt
+                if (KontaktDBName != "") Argument = Argument + " \"" + KontaktDBName + "\"";
+                using (Process neu = new Process())
+                {
+                    neu.StartInfo.FileName = progName;
+                    neu.StartInfo.Arguments = Argument;
+                    neu.StartInfo.UseShellExecute = false;
+                    neu.StartInfo.RedirectStandardOutput = false;
+                    neu.Start();
+                }
             }
             cmdNotizen.Enabled = true;
         }
@@ -1168,7 +1180,8 @@ namespace PersonenSuchen
             if (Properties.Settings.Default.hoch != this.Height) SindEinstellungenVergleichbar = true;
 
             // ... Werte, die ausgegeben wurden, müssen gleich sein, sonst wird neue Situation abgespeichert
-            if (SindEinstellungenVergleichbar)
+            // ... ein minimiertes Fenster liegt außerhalb des Bildschirms, seine Lage wird nicht gespeichert
+            if (SindEinstellungenVergleichbar && this.WindowState != FormWindowState.Minimized)
             {
                 Properties.Settings.Default.links = this.Left;
                 Properties.Settings.Default.oben = this.Top;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -45,6 +46,24 @@ namespace PersonenSuchen.Tests
             Element.GetType().GetMethod(Methode, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Element, new object[] { e });
         }
 
+        // ... schließt jede Meldung über dem Formular und merkt sich ihren Titel
+        protected string Meldung;
+        private System.Windows.Forms.Timer Schliessen;
+
+        protected void MeldungenSchliessen()
+        {
+            Schliessen = new System.Windows.Forms.Timer { Interval = 200 };
+            Schliessen.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != Fenster).ToList())
+                {
+                    Meldung = f.Text;
+                    f.Close();
+                }
+            };
+            Schliessen.Start();
+        }
+
         protected static void Warten(int Millisekunden)
         {
             DateTime Ende = DateTime.Now.AddMilliseconds(Millisekunden);
@@ -57,6 +76,7 @@ namespace PersonenSuchen.Tests
 
         public virtual void Dispose()
         {
+            if (Schliessen != null) Schliessen.Dispose();
             if (Fenster != null && !Fenster.IsDisposed) Fenster.Close();
             Settings.Default.Reset();
         }

@@ -51,6 +51,24 @@ namespace PersonenSuchen.Tests
         }
 
         [Fact]
+        public void AccessSucheOhneOleDbMeldetKeineVerbindungUndGibtDasFormularFrei()
+        {
+            Settings.Default.AccessVerwenden = true;
+            Settings.Default.Datenbank = Arbeitsordner + "\\Kontakt.mdb";
+            Settings.Default.Save();
+            File.WriteAllText(Path.Combine(Arbeitsordner, "Kontakt.mdb"), "");
+            Starten();
+            MeldungenSchliessen();
+
+            Element<TextBox>("txtSuchText").Text = "Lind";
+            Element<Button>("cmdSucheStarten").PerformClick();
+
+            Assert.Equal("Keine Verbindung", Meldung);
+            Assert.True(Element<TextBox>("txtSuchText").Enabled);
+            Assert.Equal(Cursors.Default, Fenster.Cursor);
+        }
+
+        [Fact]
         public void SuchfeldZeigtDenKnopfAbDreiZeichenUndF4LeertEs()
         {
             Starten();

@@ -106,20 +106,9 @@ namespace PersonenSuchen.Tests
         public void FalschesPasswortMeldetKeineVerbindungUndOeffnetDieEinstellungen()
         {
             Element<TextBox>("txtSQLPasswort").Text = "falsch";
-            string Meldung = null;
-            Timer Schliessen = new Timer { Interval = 200 };
-            Schliessen.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != Fenster).ToList())
-                {
-                    Meldung = f.Text;
-                    f.Close();
-                }
-            };
-            Schliessen.Start();
+            MeldungenSchliessen();
 
             Suchen("Lind");
-            Schliessen.Stop();
 
             Assert.Equal("Keine Verbindung", Meldung);
             Assert.True(Element<Panel>("frmEinstellungen").Visible);
