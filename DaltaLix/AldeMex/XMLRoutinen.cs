@@ -10,8 +10,7 @@ namespace AldeMex
         /// </summary>
         public string XMLKopfzeile(string Code = "iso-8859-15")
         {
-            string returnValue = "<?xml version=\"1.0\" encoding=\"" + Code + "\"?>";
-            return returnValue;
+            return "<?xml version=\"1.0\" encoding=\"" + Code + "\"?>";
         }
 
         /// <summary>

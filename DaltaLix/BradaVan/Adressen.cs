@@ -21,7 +21,7 @@ namespace BradaVan
 
             // intPosAt is the 1-based position of "@"; the search starts at index 1, so a leading
             // "@" is ignored.
-            int intPosAt = (EMailAdresse.IndexOf("@", 1)) + 1;
+            int intPosAt = EMailAdresse.IndexOf("@", 1) + 1;
             if (intPosAt < 3)
             {
                 return false;

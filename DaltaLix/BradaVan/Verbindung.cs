@@ -36,7 +36,6 @@ namespace BradaVan
             if (bolNeuerServer == true)
             {
                 strFTPServer = "ftp2.postfach.example";
-                bolNeuerServer = true;
                 strUsername = "<FTP_USER_2>";
                 strPasswort = "<FTP_PASSWORD_2>";
             }
@@ -48,7 +47,7 @@ namespace BradaVan
             FTPPostfachOrt = FTPPostfachOrt + "Postfach/";
             FTPPostfachOrt = FTPPostfachOrt + strNummer + "/";
 
-            var request = (FtpWebRequest)WebRequest.Create((FTPPostfachOrt));
+            var request = (FtpWebRequest)WebRequest.Create(FTPPostfachOrt);
             request.Credentials = new NetworkCredential(strUsername, strPasswort);
             request.Method = "LIST";
             // 30-second timeout, ten times the one in PostfachExistiert.
@@ -56,10 +55,10 @@ namespace BradaVan
 
             try
             {
-                using (FtpWebResponse response2 = (FtpWebResponse)request.GetResponse())
-                using (StreamReader reader = new StreamReader(response2.GetResponseStream()))
+                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    string strFirstDateiname = (reader.ReadLine());
+                    string strFirstDateiname = reader.ReadLine();
                     if (strFirstDateiname != null)
                     {
                         // Es gibt das Postfach schon
@@ -149,7 +148,6 @@ namespace BradaVan
             if (bolNeuerServer == true)
             {
                 strFTPServer = "ftp2.postfach.example";
-                bolNeuerServer = true;
                 strUsername = "<FTP_USER_2>";
                 strPasswort = "<FTP_PASSWORD_2>";
             }
@@ -161,7 +159,7 @@ namespace BradaVan
             FTPPostfachOrt = FTPPostfachOrt + "Postfach/";
             FTPPostfachOrt = FTPPostfachOrt + strNummer + "/";
 
-            var request = (FtpWebRequest)WebRequest.Create((FTPPostfachOrt));
+            var request = (FtpWebRequest)WebRequest.Create(FTPPostfachOrt);
             request.Credentials = new NetworkCredential(strUsername, strPasswort);
             request.Method = "LIST";
             // Short 3-second timeout so the check does not block the UI long.
@@ -169,10 +167,10 @@ namespace BradaVan
 
             try
             {
-                using (FtpWebResponse response2 = (FtpWebResponse)request.GetResponse())
-                using (StreamReader reader = new StreamReader(response2.GetResponseStream()))
+                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    string strFirstDateiname = (reader.ReadLine());
+                    string strFirstDateiname = reader.ReadLine();
                     if (strFirstDateiname != null)
                     {
                         // Es gibt das Postfach schon

@@ -10,7 +10,6 @@ namespace DaltaLix
         /// </summary>
         public void ListeEintragen(System.Windows.Forms.ListBox Liste, string Zeile, int WartezeitMillisekunden = 150, string Kennung = "")
         {
-            System.Globalization.CultureInfo culture = new System.Globalization.CultureInfo("de-DE");
             System.DateTime now = System.DateTime.Now;
             Liste.Items.Add(now.ToString("HH:mm:ss") + "  " + Zeile);
             // Selecting the newest entry keeps the list scrolled to the bottom.

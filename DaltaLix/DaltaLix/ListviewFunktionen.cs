@@ -40,9 +40,8 @@ namespace DaltaLix
                 markierteZeilenZaehlenTyp.MarkierungGefunden = true;
                 markierteZeilenZaehlenTyp.Anzahl = anzahl;
                 // With two or more selected rows, 0 is reported so no single row is implied.
-                markierteZeilenZaehlenTyp.EinzelneZeile = ((anzahl != 1) ? ((short)0) : einzelneZeile);
+                markierteZeilenZaehlenTyp.EinzelneZeile = anzahl != 1 ? (short)0 : einzelneZeile;
             }
-            markierteZeilenZaehlenTyp.Anzahl = anzahl;
             return markierteZeilenZaehlenTyp;
         }
 
@@ -64,23 +63,18 @@ namespace DaltaLix
         /// </summary>
         public bool TextEingabeAufListviewEinblenden(System.Windows.Forms.TextBox txt1, System.Windows.Forms.ListView lvw1, short intSubItem, string strTextAnzeige = "", int lngObenKorrektur = 0, int lngLinksKorrektur = 0, string strSprechblase = "", short intMaxLen = 0, short intSchriftgroesse = 0, bool bolItalic = false)
         {
-            double schriftgroesse = 0.0;
             MarkierteZeilenZaehlenTyp markierteZeilenZaehlenTyp = MarkierteZeilenZaehlen(lvw1);
             if (markierteZeilenZaehlenTyp.Anzahl != 1)
             {
                 return false;
             }
-            schriftgroesse = lvw1.Font.Size;
             // Assumes a fixed 16-pixel row height and counts from the first visible row; the +1
             // skips the header, so row 2 of an unscrolled list sits at Top+48.
             short zeilenHoehe = 16;
             txt1.Top = lvw1.Top + zeilenHoehe * (markierteZeilenZaehlenTyp.EinzelneZeile - lvw1.TopItem.Index + 1);
-            int width = lvw1.Columns[1].Width;
-            int width2 = lvw1.Columns[2].Width;
-            int width3 = lvw1.Columns[3].Width;
             // Left edge is the sum of columns 1 to 3; column 0 width is not added, so the list
             // needs at least five columns.
-            txt1.Left = lvw1.Left + width + width2 + width3;
+            txt1.Left = lvw1.Left + lvw1.Columns[1].Width + lvw1.Columns[2].Width + lvw1.Columns[3].Width;
             txt1.Width = lvw1.Columns[4].Width;
             txt1.Visible = true;
             txt1.Enabled = true;

@@ -26,21 +26,21 @@ namespace WelriVel
         {
             var returnValue = "";
 
-            bool Ausfuehren = File.Exists(Dateiname);
-            if (Ausfuehren == false)
+            bool bolDateiExistiert = File.Exists(Dateiname);
+            if (bolDateiExistiert == false)
             {
                 returnValue = Vorlage;
                 return returnValue;
             }
 
-            bool bolJetzt = false;
+            bool bolImKapitel = false;
             // Reads with UTF-7, so the file must be written in a matching encoding for non-ASCII
             // values to come back unchanged.
             foreach (var aktuelleZeile in System.IO.File.ReadLines(Dateiname, System.Text.Encoding.UTF7))
             {
                 // Once in the section, the next line beginning with "[" ends it and the key counts
                 // as missing.
-                if (bolJetzt == true)
+                if (bolImKapitel == true)
                 {
                     if (aktuelleZeile.Length > 1)
                     {
@@ -55,9 +55,9 @@ namespace WelriVel
                 // case-sensitively.
                 if (aktuelleZeile == "[" + Kapitel + "]")
                 {
-                    bolJetzt = true;
+                    bolImKapitel = true;
                 }
-                if (bolJetzt == true)
+                if (bolImKapitel == true)
                 {
                     if (aktuelleZeile.Length > 1)
                     {
@@ -101,8 +101,8 @@ namespace WelriVel
             {
                 DateTime JetztIni = DateTime.Now;
                 string strAnfangswert = ";Diese Datei wurde am " + JetztIni.ToString("D") + " um " + JetztIni.ToString("HH:mm:ss") + " Uhr automatisch erstellt." + System.Environment.NewLine;
-                var Fehlerprotokoll = new Dateien();
-                Fehlerprotokoll.TextDateiSchreiben(Dateiname, strAnfangswert);
+                var IniDatei = new Dateien();
+                IniDatei.TextDateiSchreiben(Dateiname, strAnfangswert);
             }
             var TextInDatei = new Dateien();
             string strDateiInhalt = (TextInDatei.TextDateiEinlesen(Dateiname, false));
@@ -111,10 +111,10 @@ namespace WelriVel
             string strNeueZeile = (Zeile + "=" + Wert);
 
             // Contains is a plain substring test, so "[A]" also matches inside "[AB]".
-            bool BinhaltImDateiinhalt = strDateiInhalt.Contains(strSuchString1);
+            bool bolKapitelImDateiinhalt = strDateiInhalt.Contains(strSuchString1);
 
             // A missing section is appended at the end of the file together with its first key.
-            if (BinhaltImDateiinhalt == false)
+            if (bolKapitelImDateiinhalt == false)
             {
                 // Kapitel in die Datei schreiben, und zwar am Schluss
                 var IniDatei = new Dateien();
@@ -147,7 +147,6 @@ namespace WelriVel
                 if (intPosZeileImGanzen > 0)
                 {
                     bool bolZeileGeaendert = false;
-                    string strNeueZeile2 = Zeile + "=" + Wert;
                     int intPosLfAlleZeilen = 0;
                     int intZeilenIndex = 0;
                     string strEineZeile = "";
@@ -158,10 +157,9 @@ namespace WelriVel
                     {
                         intZeilenIndex = intZeilenIndex + 1;
                         intPosLfAlleZeilen = strMitte.IndexOf(System.Environment.NewLine);
-                        int intVonLength2 = System.Environment.NewLine.Length;
                         if (intPosLfAlleZeilen >= 0)
                         {
-                            strEineZeile = strMitte.Substring(0, intPosLfAlleZeilen + intVonLength2);
+                            strEineZeile = strMitte.Substring(0, intPosLfAlleZeilen + System.Environment.NewLine.Length);
                             // Only this first line is taken off; the same text in a later line
                             // stays.
                             strMitte = strMitte.Substring(strEineZeile.Length);
@@ -171,16 +169,16 @@ namespace WelriVel
                             strAlleZeilen[intZeilenIndex] = strEineZeile;
                             // An unchanged value returns without writing, leaving the file
                             // untouched.
-                            if (strEineZeile == strNeueZeile2)
+                            if (strEineZeile == strNeueZeile)
                             {
                                 // kein Rueckschreiben noetig, Wert bereits drin
                                 return;
                             }
-                            int intPositionIs2 = strEineZeile.IndexOf("=");
-                            if (intPositionIs2 > 0)
+                            int intPositionGleich = strEineZeile.IndexOf("=");
+                            if (intPositionGleich > 0)
                             {
-                                string strEineZeileis1 = strEineZeile.Substring(0, intPositionIs2 + 1);
-                                if (strEineZeileis1 == Zeile + "=")
+                                string strSchluessel = strEineZeile.Substring(0, intPositionGleich + 1);
+                                if (strSchluessel == Zeile + "=")
                                 {
                                     strAlleZeilen[intZeilenIndex] = Zeile + "=" + Wert;
                                     bolZeileGeaendert = true;
@@ -196,26 +194,26 @@ namespace WelriVel
                             strEineZeile = strEineZeile.Replace(System.Environment.NewLine, "");
                             strEineZeile = strEineZeile.Replace("\r", "");
                             strAlleZeilen[intZeilenIndex] = strEineZeile;
-                            if (strEineZeile == strNeueZeile2)
+                            if (strEineZeile == strNeueZeile)
                             {
                                 // kein Rueckschreiben noetig, Wert bereits drin
                                 return;
                             }
-                            int intPositionIs2 = strEineZeile.IndexOf("=");
-                            if (intPositionIs2 > 0)
+                            int intPositionGleich = strEineZeile.IndexOf("=");
+                            if (intPositionGleich > 0)
                             {
-                                string strEineZeileis3 = strEineZeile.Substring(0, intPositionIs2 + 1);
-                                if (strEineZeileis3 == Zeile + "=")
+                                string strSchluessel = strEineZeile.Substring(0, intPositionGleich + 1);
+                                if (strSchluessel == Zeile + "=")
                                 {
                                     strAlleZeilen[intZeilenIndex] = Zeile + "=" + Wert;
                                     bolZeileGeaendert = true;
                                 }
                             }
                             // Pruefen ob die letzte zeile das gesuchte Attribut enthaelt
-                            if (intPositionIs2 >= 0)
+                            if (intPositionGleich >= 0)
                             {
-                                string strEineZeileis = (strEineZeile.Substring(0, intPositionIs2));
-                                if (strEineZeileis == Zeile + "=")
+                                string strSchluessel = (strEineZeile.Substring(0, intPositionGleich));
+                                if (strSchluessel == Zeile + "=")
                                 {
                                     strAlleZeilen[intZeilenIndex] = Zeile + "=" + Wert;
                                     bolZeileGeaendert = true;
@@ -247,9 +245,9 @@ namespace WelriVel
                     string strEineZeile = (Zeile + "=" + Wert) + System.Environment.NewLine;
                     // A new key is added as the last line of its section.
                     strMitte = strMitte + strEineZeile;
-                    var Fehlerprotokoll = new Dateien();
+                    var IniDatei = new Dateien();
                     string strNeueDatei = strAnfang + strMitte + strEnde;
-                    Fehlerprotokoll.TextDateiSchreiben(Dateiname, strNeueDatei);
+                    IniDatei.TextDateiSchreiben(Dateiname, strNeueDatei);
                 }
             }
         }

@@ -13,18 +13,18 @@ namespace WelriVel
         /// </summary>
         public bool SMTPvollstaendigInIni(string Dateiname)
         {
-            var FuerINIkeineKündigung = new FunktionenFuerIni();
-            string strServername = FuerINIkeineKündigung.INIStringHolen(Dateiname, "SMTP", "ServerName");
+            var IniFunktionen = new FunktionenFuerIni();
+            string strServername = IniFunktionen.INIStringHolen(Dateiname, "SMTP", "ServerName");
             if (strServername.Length < 6)
             {
                 return false;
             }
-            string strUserName = FuerINIkeineKündigung.INIStringHolen(Dateiname, "SMTP", "UserName");
+            string strUserName = IniFunktionen.INIStringHolen(Dateiname, "SMTP", "UserName");
             if (strUserName.Length < 6)
             {
                 return false;
             }
-            string strPassword = FuerINIkeineKündigung.INIStringHolen(Dateiname, "SMTP", "Password");
+            string strPassword = IniFunktionen.INIStringHolen(Dateiname, "SMTP", "Password");
             if (strPassword.Length < 6)
             {
                 return false;
@@ -43,7 +43,7 @@ namespace WelriVel
         public string INIStringHolen(string DateiInhalt, string Kapitel, string Schluessel, string Vorlage = "")
         {
             string returnValue;
-            bool start = false;
+            bool bolImKapitel = false;
             StringReader sr;
 
             sr = new StringReader(DateiInhalt);
@@ -53,7 +53,7 @@ namespace WelriVel
 
                 if (returnValue != null)
                 {
-                    if (start == true)
+                    if (bolImKapitel == true)
                     {
                         if (returnValue.Length > 1)
                         {
@@ -66,9 +66,9 @@ namespace WelriVel
                     }
                     if (returnValue == "[" + Kapitel + "]")
                     {
-                        start = true;
+                        bolImKapitel = true;
                     }
-                    if (start == true)
+                    if (bolImKapitel == true)
                     {
                         if (returnValue.Length > 0 && returnValue.Substring(0, 1) != ("["))
                         {
@@ -100,9 +100,7 @@ namespace WelriVel
             Kapitel = Kapitel.Trim();
             Schluessel = Schluessel.Trim();
 
-            // The non-short-circuit | evaluates both tests; both operands are plain comparisons,
-            // so the result equals ||.
-            if (Kapitel == "" | Schluessel == "")
+            if (Kapitel == "" || Schluessel == "")
             {
                 return DateiInhalt;
             }
@@ -116,8 +114,8 @@ namespace WelriVel
             string strSuchString1 = "[" + Kapitel + "]";
             string strNeueZeile = Schluessel + "=" + Wert;
 
-            bool BinhaltImDateiinhalt = DateiInhalt.Contains(strSuchString1);
-            if (BinhaltImDateiinhalt == false)
+            bool bolKapitelImDateiinhalt = DateiInhalt.Contains(strSuchString1);
+            if (bolKapitelImDateiinhalt == false)
             {
                 // A missing section is appended after an empty line with its key.
                 DateiInhalt = DateiInhalt + System.Environment.NewLine;
@@ -157,12 +155,12 @@ namespace WelriVel
                     if (arrWort[intI].StartsWith(strZeile))
                     {
                         strZeileKomplett = arrWort[intI];
-                        var NachDemIstKeineNummerTexte = new Texte();
+                        var Textfunktionen = new Texte();
                         // Extracts the text right of "=" to compare with Wert; equal values return
                         // the input unchanged.
-                        string strOnlyNummer = NachDemIstKeineNummerTexte.Nummerisolieren(strZeileKomplett, "rechts", "=", false);
-                        strOnlyNummer = strOnlyNummer.Replace("\r", "");
-                        if (strOnlyNummer == Wert)
+                        string strAlterWert = Textfunktionen.Nummerisolieren(strZeileKomplett, "rechts", "=", false);
+                        strAlterWert = strAlterWert.Replace("\r", "");
+                        if (strAlterWert == Wert)
                         {
                             // kein Rueckschreiben noetig, Wert bereits drin
                             return DateiInhalt;
@@ -176,18 +174,15 @@ namespace WelriVel
                         // Collapses the blank line created because the replacement brings its own
                         // line break next to the old one.
                         strMitte = strMitte.Replace("\r\n\r\n", "\r\n");
-                        string strNeueDatei = (strAnfang + strMitte + strEnde);
-                        return strNeueDatei;
+                        return strAnfang + strMitte + strEnde;
                     }
                 }
                 // Noch nicht in der der Datei enthalten, wird am Ende des Kapitels hinzugefuegt
-                string strEineZeile2 = (Schluessel + "=" + Wert) + System.Environment.NewLine;
-                strMitte = strMitte + System.Environment.NewLine + strEineZeile2;
+                strMitte = strMitte + System.Environment.NewLine + strNeueZeile + System.Environment.NewLine;
                 // Removes doubled breaks caused by adding a break before the new line.
                 strMitte = strMitte.Replace("\r\r", "\r");
                 strMitte = strMitte.Replace("\r\n\r\n", "\r\n");
-                string strNeueDatei2 = strAnfang + strMitte + strEnde;
-                return strNeueDatei2;
+                return strAnfang + strMitte + strEnde;
             }
         }
     }
