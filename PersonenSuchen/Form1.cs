@@ -65,9 +65,7 @@ namespace PersonenSuchen
             Zentriere.CenterForm(this, false);
 
             string Dateiname = "Kontakt.ini";
-            bool Existiert = false;
-            Existiert = File.Exists(Dateiname);
-            if (Existiert) Existiert = true;
+            bool Existiert = File.Exists(Dateiname);
 
             if (!Existiert)
             {
@@ -88,7 +86,6 @@ namespace PersonenSuchen
                 neueDatei.TextDateiAnlegen("Kontakt.ini");
             }
 
-            WelriVel.FunktionenFuerIni ini = new WelriVel.FunktionenFuerIni();
             // Einstellungen aus Setting.settings übernehmen
             bool IstChecked = Properties.Settings.Default.SQLServerVerwenden;
             // Only true values are applied; the designer leaves both boxes unchecked.
@@ -97,25 +94,20 @@ namespace PersonenSuchen
             IstChecked = Properties.Settings.Default.AccessVerwenden;
             if (IstChecked) chkAccess.Checked = true;
 
-            string Feldinhalt = Properties.Settings.Default.SQLServerAdresse;
-            txtSQLServer.Text = Feldinhalt;
+            txtSQLServer.Text = Properties.Settings.Default.SQLServerAdresse;
 
             IstChecked = Properties.Settings.Default.IntegrierteSicherheit;
             if (IstChecked) chkIntegrierteSicherheit.Checked = true;
 
-            Feldinhalt = Properties.Settings.Default.SQLBenutzer;
-            txtSQLBenutzer.Text = Feldinhalt;
+            txtSQLBenutzer.Text = Properties.Settings.Default.SQLBenutzer;
 
-            Feldinhalt = Properties.Settings.Default.SQLPasswort;
-            txtSQLPasswort.Text = Feldinhalt;
+            txtSQLPasswort.Text = Properties.Settings.Default.SQLPasswort;
 
-            Feldinhalt = Properties.Settings.Default.Datenbank;
-            txtDatenbank.Text = Feldinhalt;
+            txtDatenbank.Text = Properties.Settings.Default.Datenbank;
 
             IstChecked = Properties.Settings.Default.PostfachVerwenden;
             if (IstChecked) chkPostfachVerwenden.Checked = true;
-            Feldinhalt = Properties.Settings.Default.Postfach;
-            txtPostfach.Text = Feldinhalt;
+            txtPostfach.Text = Properties.Settings.Default.Postfach;
 
             // The mailbox check runs during construction, so the window appears only after it
             // returns.
@@ -182,16 +174,16 @@ namespace PersonenSuchen
         private void Form1_Load(object sender, EventArgs e)
         {
             // ... Größe und Position des Frmulars setzen
-            int Links = (int)Properties.Settings.Default.links;
+            int Links = Properties.Settings.Default.links;
             if (Links > 1500) Links = 1500;
 
-            int Oben = (int)Properties.Settings.Default.oben;
+            int Oben = Properties.Settings.Default.oben;
             if (Oben > 1000) Oben = 1000;
 
-            int Breite = (int)Properties.Settings.Default.breit;
+            int Breite = Properties.Settings.Default.breit;
             if (Breite < Global.MinBreite) Breite = Global.MinBreite;
 
-            int Hoehe = (int)Properties.Settings.Default.hoch;
+            int Hoehe = Properties.Settings.Default.hoch;
             if (Hoehe < Global.MinHoehe) Hoehe = Global.MinHoehe;
 
             this.Left = Links; this.Top = Oben; this.Width = Breite; this.Height = Hoehe;
@@ -230,7 +222,7 @@ namespace PersonenSuchen
             ValroroFenster.Fenster ffenster = new ValroroFenster.Fenster();
             // The main controls stay disabled until Escape in Form1_KeyUp hides the panel and
             // enables them again.
-            ffenster.EinstellungenImFensterEinblenden(this, frmEinstellungen); return;
+            ffenster.EinstellungenImFensterEinblenden(this, frmEinstellungen);
         }
 
         // ... Objekte im Formular aktiv bzw. inaktiv schalten
@@ -262,14 +254,14 @@ namespace PersonenSuchen
 
         private void SucheAusfuehren()
         {
-            bool Internetverbindung = false;
+            bool PostfachErreicht = false;
             // With a reachable mailbox the database is not queried at all, and the method returns
             // whether or not sending worked. The answer is then polled every 5 seconds by
             // tmrPostfachAntwort.
             if (chkPostfachVerwenden.Checked)
             {
-                Internetverbindung = ErreichePostfach.PostfachExistiert(txtPostfach.Text, "", false, 0, false, "ftp.belbedex.example");
-                if (Internetverbindung)
+                PostfachErreicht = ErreichePostfach.PostfachExistiert(txtPostfach.Text, "", false, 0, false, "ftp.belbedex.example");
+                if (PostfachErreicht)
                 {
                     bool geschickt = SchickeSucheInsPostfach();     // Suchanfrage schicken
                     if (geschickt)
@@ -282,7 +274,7 @@ namespace PersonenSuchen
                 }
             }
 
-            string connectionstring1 = "";
+            string connectionstring = "";
             string SQLStatement = "";
             List<string> Parameterwerte = new List<string>();
             bool SQLServer = false, Datenbank = false;
@@ -313,8 +305,7 @@ namespace PersonenSuchen
                 }
                 else
                 {
-                    string helpStr = txtDatenbank.Text;
-                    KontaktDBName = helpStr;
+                    KontaktDBName = txtDatenbank.Text;
 
                     Existiert = File.Exists(KontaktDBName);
                 }
@@ -328,7 +319,7 @@ namespace PersonenSuchen
                 if (Datenbank)
                 {
                     // Accessdatenbank
-                    connectionstring1 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + KontaktDBName;
+                    connectionstring = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + KontaktDBName;
                 }
             }
 
@@ -337,11 +328,11 @@ namespace PersonenSuchen
                 if (chkIntegrierteSicherheit.Checked)
                 {
                     // The database name is fixed to Kontakt; txtDatenbank is used only for Access.
-                    connectionstring1 = @"Server=" + txtSQLServer.Text + ";Database=Kontakt;Trusted_Connection=True";
+                    connectionstring = @"Server=" + txtSQLServer.Text + ";Database=Kontakt;Trusted_Connection=True";
                 }
                 else
                 {
-                    connectionstring1 = @"Server=" + txtSQLServer.Text + ";Database=Kontakt;User Id=" + txtSQLBenutzer.Text + ";Password=" + txtSQLPasswort.Text;
+                    connectionstring = @"Server=" + txtSQLServer.Text + ";Database=Kontakt;User Id=" + txtSQLBenutzer.Text + ";Password=" + txtSQLPasswort.Text;
                 }
             }
 
@@ -356,7 +347,7 @@ namespace PersonenSuchen
                 // The marker is found anywhere in the text and is case sensitive. Every occurrence
                 // is removed, and the rest must equal Betriebsnummer exactly; "Betrieb: 4711"
                 // looks for "4711".
-                if (!(Suchbegriff.IndexOf("Betrieb:", 0) == -1))
+                if (Suchbegriff.IndexOf("Betrieb:", 0) != -1)
                 {
                     Suchbegriff = Suchbegriff.Replace("Betrieb:", "");  // ... alles entfernen;
                     Suchbegriff = Suchbegriff.Trim();                           // ... evtl. SPC an den Rändern entfernen 
@@ -397,7 +388,7 @@ namespace PersonenSuchen
             {
                 try
                 {
-                    using (OleDbConnection conn = new OleDbConnection(connectionstring1))
+                    using (OleDbConnection conn = new OleDbConnection(connectionstring))
                     {
                         conn.Open();
                         using (OleDbCommand command = new OleDbCommand(SQLStatement, conn))
@@ -479,7 +470,7 @@ namespace PersonenSuchen
 
             if (SQLServer)
             {
-                using (SqlConnection conn = new SqlConnection(connectionstring1))
+                using (SqlConnection conn = new SqlConnection(connectionstring))
                 {
                     // ... Cursor starten (z.B. bei vielen Einträgen); wird beim Suchen ausgeschaltet
                     this.Cursor = Cursors.WaitCursor;
@@ -490,7 +481,7 @@ namespace PersonenSuchen
                     try
                     {
                         conn.Open();
-                        Int32 Anzahl = 0;
+                        Int32 intNummer = 0;
                         using (SqlCommand command = new SqlCommand(SQLStatement, conn))
                         {
                             for (int i = 0; i < Parameterwerte.Count; i++)
@@ -503,8 +494,8 @@ namespace PersonenSuchen
                                 // ... Alle Datensätze holen
                                 while (reader.Read())
                                 {
-                                    Anzahl = (Int32)reader.GetValue(0);
-                                    ListViewItem neu = new ListViewItem(Anzahl.ToString());
+                                    intNummer = (Int32)reader.GetValue(0);
+                                    ListViewItem neu = new ListViewItem(intNummer.ToString());
 
                                     if (reader.IsDBNull(1))
                                     {
@@ -570,8 +561,7 @@ namespace PersonenSuchen
 
             // Selecting the single hit raises ItemSelectionChanged, which enables the e-mail and
             // notes buttons.
-            int z_Zaehler = lvwListe.Items.Count;
-            if (z_Zaehler == 1)
+            if (lvwListe.Items.Count == 1)
             {
                 // ... wenn genau 1 Eintrag gefunden wird, wird dieser aktiviert
                 lvwListe.Items[0].Selected = true;
@@ -674,7 +664,6 @@ namespace PersonenSuchen
                 // opens the mail program.
                 case MouseButtons.Left:
                     // ... Wenn Mausklick auf Namen-Feld, wird das Email-Fenster aktiviert
-                    string Personenname = lvwListe.SelectedItems[0].SubItems[3].Text;
                     string EMail = lvwListe.SelectedItems[0].SubItems[4].Text;
                     string Betreff = "";
                     string Inhalt = "";
@@ -728,14 +717,11 @@ namespace PersonenSuchen
                 // save the same values back.
                 chkAccess.Checked = false;
 
-                string Feldinhalt = Properties.Settings.Default.SQLServerAdresse;
-                txtSQLServer.Text = Feldinhalt;
+                txtSQLServer.Text = Properties.Settings.Default.SQLServerAdresse;
 
-                Feldinhalt = Properties.Settings.Default.SQLBenutzer;
-                txtSQLBenutzer.Text = Feldinhalt;
+                txtSQLBenutzer.Text = Properties.Settings.Default.SQLBenutzer;
 
-                Feldinhalt = Properties.Settings.Default.SQLPasswort;
-                txtSQLPasswort.Text = Feldinhalt;
+                txtSQLPasswort.Text = Properties.Settings.Default.SQLPasswort;
             }
         }
 
@@ -842,9 +828,6 @@ namespace PersonenSuchen
             // ... hier reagierenn auf Rechtsklick wird zurückgestellt
             if (e.Button != MouseButtons.Right) return;
             if (lvwListe.SelectedItems.Count == 0) return;
-
-            string Personenname = lvwListe.SelectedItems[0].SubItems[3].Text;
-            string EMail = lvwListe.SelectedItems[0].SubItems[4].Text;
         }
 
         private void AlleOptionenAbwaehlen()
@@ -860,7 +843,6 @@ namespace PersonenSuchen
         private void OptionenNachAuswahlSchalten()
         {
             cmdEmail.Enabled = false;
-            string Personenname = lvwListe.SelectedItems[0].SubItems[3].Text;
             string EMail = lvwListe.SelectedItems[0].SubItems[4].Text;
 
             if (EMail.Length > 0)
@@ -906,8 +888,7 @@ namespace PersonenSuchen
             if (lvwListe.Items.Count == 0) return;
 
             // Eindeutige Identität der Person an die neue Anwendung übergeben
-            string personenID = lvwListe.SelectedItems[0].SubItems[0].Text;
-            string Argument = personenID;
+            string Argument = lvwListe.SelectedItems[0].SubItems[0].Text;
 
             // ... Suchen der zusätzlichen Anwendung
             string meinOrdner = MeinOrdner.OrdnerDerAnwendung();
@@ -1036,10 +1017,7 @@ namespace PersonenSuchen
 
         private string PostfachAntwortHolen()
         {
-            string gefunden = AusDemPostfachHolen();
-            if (gefunden == "") return "";
-
-            return gefunden;
+            return AusDemPostfachHolen();
         }
 
         /// <summary>
@@ -1155,8 +1133,7 @@ namespace PersonenSuchen
             cmdSucheStarten.Enabled = false;
 
             DaltaLix.ListviewFunktionen listenfunktionen = new DaltaLix.ListviewFunktionen();
-            Int16 HatUeberschrift = 2;
-            listenfunktionen.TextEingabeAufListviewEinblenden(txtEingabe, lvwListe, HatUeberschrift, "", 0, 0, "", 0, 0, false);
+            listenfunktionen.TextEingabeAufListviewEinblenden(txtEingabe, lvwListe, 2, "", 0, 0, "", 0, 0, false);
         }
 
         private void EingabeZeileAusblenden()
@@ -1173,15 +1150,15 @@ namespace PersonenSuchen
         {
             // ... die gespeicherte Position und Größe des Formulars wird bei Änderungen angepasst
 
-            bool SindEinstellungenVergleichbar = false;
-            if (Properties.Settings.Default.links != this.Left) SindEinstellungenVergleichbar = true;
-            if (Properties.Settings.Default.oben != this.Top) SindEinstellungenVergleichbar = true;
-            if (Properties.Settings.Default.breit != this.Width) SindEinstellungenVergleichbar = true;
-            if (Properties.Settings.Default.hoch != this.Height) SindEinstellungenVergleichbar = true;
+            bool SindEinstellungenGeaendert = false;
+            if (Properties.Settings.Default.links != this.Left) SindEinstellungenGeaendert = true;
+            if (Properties.Settings.Default.oben != this.Top) SindEinstellungenGeaendert = true;
+            if (Properties.Settings.Default.breit != this.Width) SindEinstellungenGeaendert = true;
+            if (Properties.Settings.Default.hoch != this.Height) SindEinstellungenGeaendert = true;
 
             // ... Werte, die ausgegeben wurden, müssen gleich sein, sonst wird neue Situation abgespeichert
             // ... ein minimiertes Fenster liegt außerhalb des Bildschirms, seine Lage wird nicht gespeichert
-            if (SindEinstellungenVergleichbar && this.WindowState != FormWindowState.Minimized)
+            if (SindEinstellungenGeaendert && this.WindowState != FormWindowState.Minimized)
             {
                 Properties.Settings.Default.links = this.Left;
                 Properties.Settings.Default.oben = this.Top;
